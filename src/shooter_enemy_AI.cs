@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class shooter_enemy_AI : MonoBehaviour {
+
+	private Animator anim;
+	public float Timestep;
+	public float timer;
+	int i;
+	// Use this for initialization
+	void Start () {
+		anim = gameObject.GetComponent<Animator> ();
+		timer = Timestep;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Steps EnemState through 0 to 5 and back to 0, one state per Timestep.
+		if (timer < 0) {
+			timer = Timestep;
+			anim.SetInteger ("EnemState", i);
+			i++;
+			if (i == 6) {
+				i = 0;
+			}
+
+		}
+		timer -= Time.deltaTime;
+	}
+}
