@@ -745,6 +745,10 @@ public class GUIManager : MonoBehaviour
 
     private void Update()
     {
+        if (this.LoadingImg.activeSelf)
+        {
+            this.LoadingImage.fillAmount += Time.deltaTime;
+        }
         if (this.LoadingImg.activeSelf && !this.once && this.LoadingImage.fillAmount >= 1f)
         {
             UnityEngine.Debug.Log("Loading the level now");

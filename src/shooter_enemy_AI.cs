@@ -10,6 +10,8 @@ public class shooter_enemy_AI : MonoBehaviour {
 	void Start () {
 		anim = gameObject.GetComponent<Animator> ();
 		timer = Timestep;
+		// Stands at the point that the generator claimed for it.
+		transform.position = shootergenerator.shooterInstance.points [shootergenerator.shooterInstance.enemygeneratedforpoint].transform.position;
 	}
 	
 	// Update is called once per frame
