@@ -156,7 +156,7 @@ public static class Scenes
 		blood.bloodProj = Blank(name + "bloodProj", enemy, false);
 		blood.bloodProj.AddComponent<bloodprojector>().blood = Blank(name + "blood", blood.bloodProj, false);
 		blood.bloodSpot = bloodSpot;
-		var gun = Blank(name + "Gun", enemy);
+		var gun = At(name + "Gun", enemy, x, 1.6f, 20);
 		var fire = gun.AddComponent<ray>();
 		fire.Timestep = 1;
 		fire.enabled = false;

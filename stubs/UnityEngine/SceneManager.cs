@@ -24,8 +24,7 @@ namespace UnityEngine.SceneManagement
 		// Starts afresh: every object gone, time at zero, PlayerPrefs and the log in dataFolder, then loads firstScene.
 		public static void Boot(string dataFolder, List<(string name, Action build)> buildList, int firstScene)
 		{
-			foreach (var g in objects) g.destroyed = true;
-			objects.Clear();
+			foreach (var g in objects.ToList()) Remove(g);
 			toDestroy.Clear();
 			invokes.Clear();
 			Time.time = 0;
