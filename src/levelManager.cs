@@ -4,6 +4,7 @@ public class levelManager : MonoBehaviour {
 
 	private static levelManager instance;
 	public GameObject endGametrigger;
+	private bool done;
 
 	public static levelManager Instance{ 
 		get { 
@@ -16,8 +17,9 @@ public class levelManager : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// MissionComplete leaves the GAME state, so the level ends once.
-		if (endGametrigger.activeSelf && GameManager.Instance.mainstate == GameManager.MainStates.GAME) {
+		// Once only: NextMission sets the GAME state again before the next level loads.
+		if (!done && endGametrigger.activeSelf && GameManager.Instance.mainstate == GameManager.MainStates.GAME) {
+			done = true;
 			GUIManager.Instance.MissionComplete ();
 		}
 	}

@@ -144,6 +144,9 @@ public class PlayTests
 		Assert.Equal(1, Time.timeScale);
 		Example.Click("GUIManager.NextMission");
 		Assert.Equal(4, Application.loadedLevel);
+		Assert.Equal(4, PlayerPrefs.GetInt("UnlockedLevels"));
+		Example.Click("GUIManager.InstructionsOff");
+		Assert.True(Shown("gameHUDObj"));
 		Menu("NoAds=1");
 		Example.Click("GUIManager.level6");
 		Example.Wait(1.7f);
