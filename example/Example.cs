@@ -118,8 +118,9 @@ public static class Example
 	public static void Touch(string trigger, string other)
 	{
 		var collider = Find(other).GetComponent<Collider>();
-		Find(trigger).SendMessage("OnTriggerEnter", collider);
-		Find(trigger).SendMessage("OnTriggerStay", collider);
+		var target = Find(trigger);
+		target.SendMessage("OnTriggerEnter", collider);
+		target.SendMessage("OnTriggerStay", collider);
 		SceneManager.Frame(FrameTime);
 	}
 

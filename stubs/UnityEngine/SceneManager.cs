@@ -80,13 +80,13 @@ namespace UnityEngine.SceneManagement
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.down = keys;
-			var live = Behaviours();
+			var live = Object.FindObjectsOfType<MonoBehaviour>().Where(Live).ToList();
 			foreach (var b in live.Where(b => !b.started))
 			{
 				b.started = true;
 				Call(b, "Start", null);
 			}
-			foreach (var b in live) if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "Update", null);
+			foreach (var b in live) if (Live(b)) Call(b, "Update", null);
 			foreach (var i in invokes.Where(i => i.time <= Time.time).OrderBy(i => i.time).ToList())
 			{
 				invokes.Remove(i);
@@ -107,10 +107,8 @@ namespace UnityEngine.SceneManagement
 			}
 		}
 
-		static List<MonoBehaviour> Behaviours()
-		{
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled && b.awoken).ToList();
-		}
+		// Awake, enabled, not destroyed, on an object active in the hierarchy.
+		static bool Live(MonoBehaviour b) { return b.enabled && b.awoken && !b.destroyed && b.gameObject.activeInHierarchy; }
 
 		// Calls a script's method by name, as the engine does; an exception is logged and the frame goes on.
 		internal static void Call(Behaviour target, string method, object value)
