@@ -54,7 +54,7 @@ public class BloodActive : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Grows the spot by 0.5 percent per frame until its x scale passes 0.15.
-		if (bloodPrefab.transform.localScale.x <= 0.15) {
+		if (bloodPrefab != null && bloodPrefab.transform.localScale.x <= 0.15) {
 		
 		
 			bloodPrefab.transform.localScale = (bloodPrefab.transform.localScale) * 1.005f;

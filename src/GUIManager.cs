@@ -91,7 +91,14 @@ public class GUIManager : MonoBehaviour
         instance = this;
         Time.timeScale = 1f;
         Screen.sleepTimeout = -1;
-        this.OnTOuch();
+        if (PlayerPrefs.GetInt("Controls", 1) == 0)
+        {
+            this.OnTilt();
+        }
+        else
+        {
+            this.OnTOuch();
+        }
     }
 
     private void Start()
@@ -273,6 +280,7 @@ public class GUIManager : MonoBehaviour
                     this.Health1.SetActive(false);
                 }
                 energymenager.Instance.HealthKits--;
+                this.healthss.value = energymenager.Instance.playerenergy;
                 this.HealthPercentage.text = energymenager.Instance.playerenergy + "%";
             }
             else
@@ -596,6 +604,7 @@ public class GUIManager : MonoBehaviour
         FindObjectOfType<AS_ActionCamera>().enabled = false;
         AudioListener.pause = true;
         this.joystick.gameObject.GetComponent<CnControls.SimpleJoystick>().ResetVal();
+        int lockLevel = PlayerPrefs.GetInt("LockLevel", 1);
         if (UnityEngine.Application.loadedLevel == 3)
         {
             PlayerPrefs.SetInt("LockLevel", 2);
@@ -636,6 +645,10 @@ public class GUIManager : MonoBehaviour
             PlayerPrefs.SetInt("LockLevel", 9);
             this.unLock9.SetActive(false);
         }
+        if (PlayerPrefs.GetInt("LockLevel", 1) < lockLevel)
+        {
+            PlayerPrefs.SetInt("LockLevel", lockLevel);
+        }
         SoundManager.Instance.m1[1].Pause();
         SoundManager.Instance.m1[0].Play();
         SoundManager.Instance.s1[2].Pause();
@@ -664,7 +677,7 @@ public class GUIManager : MonoBehaviour
         SoundManager.Instance.m1[1].Play();
         SoundManager.Instance.s1[2].Pause();
         Time.timeScale = 1f;
-        if (UnityEngine.Application.loadedLevel == 8)
+        if (UnityEngine.Application.loadedLevel == 11)
         {
             UnityEngine.Application.LoadLevel("main menui");
         }

@@ -21,7 +21,7 @@ public class bombergenerator : MonoBehaviour {
 		// Timestep.
 		if (timer < 0) {
 			timer = Timestep;
-			Instantiate (bomber,transform.position,new Quaternion(transform.eulerAngles.x,transform.eulerAngles.y ,transform.eulerAngles.z,0));
+			Instantiate (bomber,transform.position,transform.rotation);
 		}else{
 			timer -= Time.deltaTime;
 		}

@@ -60,9 +60,9 @@ public class energymenager : MonoBehaviour {
 		} else {
 			GUIManager.Instance.ECG.fillAmount = 0;
 		}
-		// Runs every frame while "BOOM" is 1, showing the bomb and ending the game three seconds
-		// later.
-		if (PlayerPrefs.GetInt ("BOOM") == 1) {
+		// Runs once while "BOOM" is 1 and the bomb is hidden, showing the bomb and ending the game
+		// three seconds later.
+		if (PlayerPrefs.GetInt ("BOOM") == 1 && !GUIManager.Instance.Bomb.activeSelf) {
 			GUIManager.Instance.Bomb.SetActive (true);
 			SoundManager.Instance.Explosions ();
 			Invoke ("gameover", 3);

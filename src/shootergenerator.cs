@@ -60,7 +60,7 @@ public class shootergenerator : MonoBehaviour {
 					if (!pointindicator [i]) {
 						pointindicator [i] = true;
 						enemygeneratedforpoint = i;
-						Instantiate (shooter, transform.position, new Quaternion (transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0));
+						Instantiate (shooter, transform.position, transform.rotation);
 					counter++;
 						break;
 					}

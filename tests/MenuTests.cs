@@ -107,6 +107,8 @@ public class MenuTests
 		Example.Click("GUIManager.BackinGame");
 		Assert.True(Shown("gameHUDObj"));
 		Assert.False(GUIManager.Instance.StopScene);
+		Menu("Controls=0");
+		Assert.Equal(0, PlayerPrefs.GetInt("Controls"));
 	}
 
 	[Fact]

@@ -71,6 +71,7 @@ public class PlayTests
 		for (int i = 0; i < 12; i++) Example.Click("energymenager.hit");
 		Example.Click("GUIManager.UseHealth");
 		Assert.Equal(90, Energy.playerenergy);
+		Assert.Equal(90, GUIManager.Instance.healthss.value);
 		Assert.True(Shown("Health1") && !Shown("Health2"));
 		Example.Click("energymenager.hit");
 		Example.Click("GUIManager.UseHealth");
@@ -120,6 +121,7 @@ public class PlayTests
 		float size = spot.transform.localScale.x;
 		Example.Wait(2);
 		Assert.True(spot.transform.localScale.x > size);
+		Assert.Equal(0, Count("NullReferenceException"));
 		Assert.False(levelManager.Instance.endGametrigger.activeSelf);
 		Example.Look("Enemy2");
 		Example.Click("GUIManager.onShoot");
@@ -147,7 +149,8 @@ public class PlayTests
 		Assert.Equal(4, PlayerPrefs.GetInt("UnlockedLevels"));
 		Example.Click("GUIManager.InstructionsOff");
 		Assert.True(Shown("gameHUDObj"));
-		Menu("NoAds=1");
+		// Replaying an earlier mission keeps the levels already unlocked.
+		Menu("NoAds=1 LockLevel=9");
 		Example.Click("GUIManager.level6");
 		Example.Wait(1.7f);
 		Example.Click("GUIManager.InstructionsOff");
@@ -155,6 +158,15 @@ public class PlayTests
 		Example.Wait(0.1f);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0, Count("Ad asked for"));
+		Assert.Equal(9, PlayerPrefs.GetInt("LockLevel"));
+		Example.Click("GUIManager.NextMission");
+		Assert.Equal(9, Application.loadedLevel);
+		Menu();
+		Example.Click("GUIManager.level9");
+		Example.Wait(1.7f);
+		Example.Click("GUIManager.InstructionsOff");
+		levelManager.Instance.endGametrigger.SetActive(true);
+		Example.Wait(0.1f);
 		Example.Click("GUIManager.NextMission");
 		Assert.Equal(1, Application.loadedLevel);
 	}
@@ -218,10 +230,12 @@ public class PlayTests
 	{
 		Scene2();
 		var generator = shootergenerator.shooterInstance;
+		generator.transform.eulerAngles = new Vector3(0, 90, 0);
 		Example.Wait(6.2f);
 		var first = Example.Find("shooter(Clone)");
 		Example.Wait(0.1f);
 		Assert.Equal(generator.points[0].transform.position.x, first.transform.position.x);
+		Assert.Equal(90, first.transform.eulerAngles.y, 3);
 		var states = new HashSet<int>();
 		for (int i = 0; i < 200; i++)
 		{
@@ -250,8 +264,12 @@ public class PlayTests
 		Scene2();
 		Example.Key(KeyCode.Z);
 		Assert.Equal(1, Count("Debug.Break"));
+		Example.Find("bombergenerator").transform.eulerAngles = new Vector3(20, 180, 0);
 		Example.Wait(10.2f);
 		Assert.Single(Object.FindObjectsOfType<bomberPass>());
+		var bomber = Example.Find("bomber(Clone)").transform.eulerAngles;
+		Assert.Equal(20, bomber.x, 3);
+		Assert.Equal(180, bomber.y, 3);
 		Example.Touch("bomber(Clone)", "Player");
 		Assert.False(Shown("gameOverObj"));
 		Example.Touch("bomber(Clone)", "BodyHIt 1");
@@ -269,6 +287,7 @@ public class PlayTests
 		Assert.False(Shown("gameOverObj"));
 		Example.Wait(0.3f);
 		Assert.True(Shown("gameOverObj"));
+		Assert.Equal(1, Count("Ad asked for: Heyzap"));
 	}
 
 	[Fact]

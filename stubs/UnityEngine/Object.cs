@@ -24,6 +24,7 @@ namespace UnityEngine
 			var copy = Clone(original as GameObject, map);
 			copy.name = original.name + "(Clone)";
 			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			foreach (var c in map.Values.OfType<Component>())
 				foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
 				{
@@ -195,6 +196,27 @@ namespace UnityEngine
 		public void Rotate(Vector3 eulers) { eulerAngles = eulerAngles + eulers; }
 
 		const float Rad = (float)System.Math.PI / 180f;
+		// Euler angles turn about z, then x, then y, as in Unity; a quaternion given is normalized first.
+		public Quaternion rotation
+		{
+			get
+			{
+				double cx = System.Math.Cos(eulerAngles.x * Rad / 2), sx = System.Math.Sin(eulerAngles.x * Rad / 2);
+				double cy = System.Math.Cos(eulerAngles.y * Rad / 2), sy = System.Math.Sin(eulerAngles.y * Rad / 2);
+				double cz = System.Math.Cos(eulerAngles.z * Rad / 2), sz = System.Math.Sin(eulerAngles.z * Rad / 2);
+				return new Quaternion((float)(cz * cy * sx + cx * sy * sz), (float)(cz * cx * sy - cy * sx * sz), (float)(cx * cy * sz - cz * sx * sy), (float)(cx * cy * cz + sx * sy * sz));
+			}
+			set
+			{
+				double n = System.Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+				double x = value.x / n, y = value.y / n, z = value.z / n, w = value.w / n;
+				eulerAngles = new Vector3(Degrees(System.Math.Asin(System.Math.Clamp(2 * (w * x - y * z), -1, 1))),
+					Degrees(System.Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
+					Degrees(System.Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+			}
+		}
+		// From 0 up to 360, as Unity gives them.
+		static float Degrees(double radians) { return (float)((radians / Rad + 360) % 360); }
 		public Vector3 forward
 		{
 			get
