@@ -40,7 +40,7 @@ public class BloodActive : MonoBehaviour {
 	}
 
 	public void BloodSpot(){
-		bloodPrefab = (GameObject)Instantiate (bloodSpot, Head.transform.position, Quaternion.identity);
+		bloodPrefab = Instantiate (bloodSpot, Head.transform.position, Quaternion.identity);
 		Invoke ("gameover",2);
 	}
 	public void gameover(){
