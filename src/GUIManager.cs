@@ -90,7 +90,7 @@ public class GUIManager : MonoBehaviour
     {
         instance = this;
         Time.timeScale = 1f;
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         if (PlayerPrefs.GetInt("Controls", 1) == 0)
         {
             this.OnTilt();

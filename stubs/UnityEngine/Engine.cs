@@ -44,6 +44,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public enum KeyCode { Escape, Z }
 
 	public static class Input
