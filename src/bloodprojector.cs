@@ -19,11 +19,11 @@ public class bloodprojector : MonoBehaviour {
 	/// </summary>
 	public void enableblood(){
 		blood.SetActive (true);
-		Invoke ("ghaibhoja", 5.0f);
+		Invoke ("Disappear", 5.0f);
 	}
 
 
-	void ghaibhoja(){
+	void Disappear(){
 		gameObject.SetActive (false);
 	}
 
