@@ -5,7 +5,7 @@ public class shooter_enemy_AI : MonoBehaviour {
 	private Animator anim;
 	public float Timestep;
 	public float timer;
-	int i;
+	int state;
 	// Use this for initialization
 	void Start () {
 		anim = gameObject.GetComponent<Animator> ();
@@ -19,10 +19,10 @@ public class shooter_enemy_AI : MonoBehaviour {
 		// Steps EnemState through 0 to 5 and back to 0, one state per Timestep.
 		if (timer < 0) {
 			timer = Timestep;
-			anim.SetInteger ("EnemState", i);
-			i++;
-			if (i == 6) {
-				i = 0;
+			anim.SetInteger ("EnemState", state);
+			state++;
+			if (state == 6) {
+				state = 0;
 			}
 
 		}
